@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Declares no members, so adding it to an object changes no behaviour.
+/// </summary>
+public class PlayerClicking : MonoBehaviour
+{
+    
+}

@@ -1,0 +1,29 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+public class howtoplaysc : MonoBehaviour
+{
+    public Animator transition;
+    public string LevelName;
+    public CanvasGroup canvasGroup;
+    public AudioSource entroaud;
+
+    public void LoadLevel()
+    {
+        StartCoroutine(LoadLevelAfterDelay());
+    }
+
+    IEnumerator LoadLevelAfterDelay()
+    {
+        // Hides the menu at once while the 4 second transition animation plays before the scene
+        // change.
+        canvasGroup.alpha = 0;
+        transition.SetTrigger("Start");
+        yield return new WaitForSeconds(4f);
+        // Goes three build indices ahead of the current scene, so the build order must match.
+        SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex + 3);
+    }
+}
