@@ -26,9 +26,9 @@ void Watch(float seconds)
 {
     for (float until = Time.time + seconds; ; Engine.Step())
     {
-        See(ref scene, SceneManager.GetActiveScene().buildIndex, "scene " + SceneManager.GetActiveScene().buildIndex + " loaded");
-        See(ref police, Shown("PoliceBox"), "Officer: " + Shown("PoliceBox"));
-        See(ref player, Shown("PlayerBox"), "You: " + Shown("PlayerBox"));
+        See(ref scene, SceneManager.GetActiveScene().buildIndex, "scene {0} loaded");
+        See(ref police, Shown("PoliceBox"), "Officer: {0}");
+        See(ref player, Shown("PlayerBox"), "You: {0}");
         GameManager manager = GameObject.Find("GameManager")?.GetComponent<GameManager>();
         See(ref win, manager && manager.Winscreen.activeSelf, "the win screen shows");
         See(ref end, manager && manager.Endscreen.activeSelf, "the end screen shows");
@@ -42,7 +42,7 @@ static string Shown(string box) => GameObject.Find(box)?.GetComponent<TextMeshPr
 static void See<T>(ref T seen, T now, string what)
 {
     if (!Equals(seen, now) && now is not (null or false))
-        Console.WriteLine($"[{Time.time:F2} s] {what}");
+        Console.WriteLine($"[{Time.time:F2} s] " + string.Format(what, now));
     seen = now;
 }
 

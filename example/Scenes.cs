@@ -57,15 +57,8 @@ public static class Scenes
         GameManager gameManager = manager.AddComponent<GameManager>();
         (gameManager.timerScript, gameManager.timer, timerScript.Manager) = (timerScript, slider, gameManager);
         foreach (string view in new[] { "Dash", "Backseat", "PassengerBox" })
-        {
-            GameObject shown = Make(view);
-            shown.SetActive(view == "Dash");
-            Set(gameManager, view, shown);
-        }
-        gameManager.Endscreen = Make("Endscreen");
-        gameManager.Winscreen = Make("Winscreen");
-        gameManager.Endscreen.SetActive(false);
-        gameManager.Winscreen.SetActive(false);
+            Set(gameManager, view, view == "Dash" ? Make(view) : Hidden(view));
+        (gameManager.Endscreen, gameManager.Winscreen) = (Hidden("Endscreen"), Hidden("Winscreen"));
         foreach (string view in new[] { "DashBoard", "BackSeat", "Passenger" })
             Make(view).AddComponent<Button>().gameObject.AddComponent<SetScene>();
 
@@ -114,11 +107,13 @@ public static class Scenes
         (hand.handopen, hand.handclosed) = (new Sprite { name = "handopen" }, new Sprite { name = "handclosed" });
     }
 
-    static TextMeshProUGUI Box(string name)
+    static TextMeshProUGUI Box(string name) => Hidden(name).AddComponent<TextMeshProUGUI>();
+
+    static GameObject Hidden(string name)
     {
-        GameObject box = Make(name);
-        box.SetActive(false);
-        return box.AddComponent<TextMeshProUGUI>();
+        GameObject hidden = Make(name);
+        hidden.SetActive(false);
+        return hidden;
     }
 
     static void Click(GameObject button, Action call) => button.AddComponent<Button>().onClick.AddListener(() => call());
