@@ -36,14 +36,14 @@ public class GameManager : MonoBehaviour
     void Update()
     {
 
-        if(GoalReached)
+        if(GoalReached && !Winscreen.activeSelf)
         {
             WinGame();
         }
 
         // An exact zero test works because TimerScript writes exactly 0 when time runs out. This
         // relies on timer being that same slider.
-        if (timer.value == 0)
+        if (timer.value == 0 && !Endscreen.activeSelf)
         {
             EndGame();
         }

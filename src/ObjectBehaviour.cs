@@ -50,7 +50,7 @@ public class ObjectBehaviour : MonoBehaviour
         if (Input.GetMouseButtonDown(0))
         {
             Collider2D targetObject = Physics2D.OverlapPoint(mousePosition);
-            if (targetObject)
+            if (targetObject && targetObject.gameObject == gameObject)
             {
                 selectedObject = targetObject.transform.gameObject.GetComponent<Rigidbody2D>();
                 offset = selectedObject.transform.position - mousePosition;

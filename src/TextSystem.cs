@@ -16,7 +16,7 @@ public class TextSystem : MonoBehaviour
 
     void Start()
     {
-        PlayerSay("Something");
+        StartCoroutine(PlayerSay("Something"));
 
 
 
