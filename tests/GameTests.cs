@@ -44,11 +44,7 @@ public class GameTests
         Rigidbody2D body = soda.GetComponent<Rigidbody2D>();
         Vector2 start = soda.position;
         // Only the item's own script picks it: a press on the window, which has no body, picks nothing.
-        Input.mousePosition = Scenes.Window;
-        Engine.Press();
-        Engine.Step();
-        Engine.Release();
-        Engine.Step();
+        Player.Drag(Scenes.Window, Scenes.Window, 1);
         Input.mousePosition = start + new Vector2(10, 5);
         Engine.Press();
         Engine.Step();
