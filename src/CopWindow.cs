@@ -93,9 +93,9 @@ public class CopWindow : MonoBehaviour
 
         else if (name == "Soda")
         {
-            string[] PlayerSays = { "There,there . . . ." };
+            string[] Copsays = { "There,there . . . ." };
 
-            string[] Copsays = { "“For those late night drives…after your girlfriend breaks up with you…”", "“A man gets thirsty on those late night drives”" };
+            string[] PlayerSays = { "“For those late night drives…after your girlfriend breaks up with you…”", "“A man gets thirsty on those late night drives”" };
             
 
 
@@ -103,8 +103,8 @@ public class CopWindow : MonoBehaviour
 
             // Both coroutines start in the same frame, so the two boxes show together for their 7
             // seconds.
-            StartCoroutine(textSystem.PlayerSay(Copsays[Random.Range(0, Copsays.Length)]));
-            StartCoroutine(textSystem.CopSay(PlayerSays[Random.Range(0, PlayerSays.Length)]));
+            StartCoroutine(textSystem.PlayerSay(PlayerSays[Random.Range(0, PlayerSays.Length)]));
+            StartCoroutine(textSystem.CopSay(Copsays[Random.Range(0, Copsays.Length)]));
         }
 
 
@@ -120,14 +120,14 @@ public class CopWindow : MonoBehaviour
 
         else if (name == "tissue")
         {
-            string[] PlayerSays = { "Did not ask, and ew", "There,there. . . " };
-            string[] Copsays = { "“Oh! This is from the night my girlfriend dumped me, we’re back together now so don’t worry”", "“For those late night drives…after your girlfriend breaks up with you…”", "“A man gets thirsty on those late night drives”" };
+            string[] Copsays = { "Did not ask, and ew", "There,there. . . " };
+            string[] PlayerSays = { "“Oh! This is from the night my girlfriend dumped me, we’re back together now so don’t worry”", "“For those late night drives…after your girlfriend breaks up with you…”", "“A man gets thirsty on those late night drives”" };
 
 
 
 
-            StartCoroutine(textSystem.PlayerSay(Copsays[Random.Range(0, Copsays.Length)]));
-            StartCoroutine(textSystem.CopSay(PlayerSays[Random.Range(0, PlayerSays.Length)]));
+            StartCoroutine(textSystem.PlayerSay(PlayerSays[Random.Range(0, PlayerSays.Length)]));
+            StartCoroutine(textSystem.CopSay(Copsays[Random.Range(0, Copsays.Length)]));
 
 
         }
