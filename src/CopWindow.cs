@@ -135,9 +135,7 @@ public class CopWindow : MonoBehaviour
 
         else if (name == "Wcdoanls")
         {
-            string PlayerSays = " “Nothing like some McWonald’s to take the edge off…and a cigarette”";
-
-            StartCoroutine(textSystem.PlayerSay(PlayerSays));
+            StartCoroutine(textSystem.PlayerSay(" “Nothing like some McWonald’s to take the edge off…and a cigarette”"));
             
 
 
