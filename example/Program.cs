@@ -17,7 +17,7 @@ Player.Click("Passenger");
 Watch(1);
 foreach (string paper in new[] { "License", "registration", "Insurance" })
 {
-    Player.Drag(GameObject.Find(paper).transform.position, Scenes.Window);
+    Player.HandIn(paper);
     Console.WriteLine($"[{Time.time:F2} s] time left: {GameObject.Find("Timer").GetComponent<TimerScript>().TimeinRound:F2} s");
     Watch(2);
 }
@@ -27,8 +27,8 @@ void Watch(float seconds)
     for (float until = Time.time + seconds; ; Engine.Step())
     {
         See(ref scene, SceneManager.GetActiveScene().buildIndex, "scene {0} loaded");
-        See(ref police, Shown("PoliceBox"), "Officer: {0}");
-        See(ref player, Shown("PlayerBox"), "You: {0}");
+        See(ref police, Player.Sees("PoliceBox"), "Officer: {0}");
+        See(ref player, Player.Sees("PlayerBox"), "You: {0}");
         GameManager manager = GameObject.Find("GameManager")?.GetComponent<GameManager>();
         See(ref win, manager && manager.Winscreen.activeSelf, "the win screen shows");
         See(ref end, manager && manager.Endscreen.activeSelf, "the end screen shows");
@@ -37,8 +37,6 @@ void Watch(float seconds)
     }
 }
 
-static string Shown(string box) => GameObject.Find(box)?.GetComponent<TextMeshProUGUI>().text;
-
 static void See<T>(ref T seen, T now, string what)
 {
     if (!Equals(seen, now) && now is not (null or false))
@@ -46,10 +44,14 @@ static void See<T>(ref T seen, T now, string what)
     seen = now;
 }
 
-// What a player does with the mouse.
+// What a player does with the mouse, and reads in a dialogue box.
 public static class Player
 {
     public static void Click(string button) => GameObject.Find(button).GetComponent<Button>().onClick.Invoke();
+
+    public static void HandIn(string item) => Drag(GameObject.Find(item).transform.position, Scenes.Window);
+
+    public static string Sees(string box) => GameObject.Find(box)?.GetComponent<TextMeshProUGUI>().text;
 
     // Presses on from, moves to to over the given frames and lets go there, still moving.
     public static void Drag(Vector2 from, Vector2 to, int frames = 25)

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -21,10 +20,6 @@ public class GameTests
     }
 
     static float TimeLeft => TitleTests.Find<TimerScript>("Timer").TimeinRound;
-
-    static string Says(string box) => GameObject.Find(box)?.GetComponent<TextMeshProUGUI>().text;
-
-    static void HandIn(string item) => Player.Drag(GameObject.Find(item).transform.position, Scenes.Window);
 
     static string[] Views() => new[] { "Dash", "Backseat", "PassengerBox" }.Where(view => GameObject.Find(view)).ToArray();
 
@@ -71,10 +66,10 @@ public class GameTests
     public void HandedInItemIsRemovedItsValueAddedToTheTimeAndItsLineShown()
     {
         float before = TimeLeft;
-        HandIn("Baggie");
+        Player.HandIn("Baggie");
         Assert.Null(GameObject.Find("Baggie"));
         Assert.Equal(before - 26 * Engine.frameTime - 5, TimeLeft, 0.01);
-        Assert.Equal("*Huffs*", Says("PlayerBox"));
+        Assert.Equal("*Huffs*", Player.Sees("PlayerBox"));
     }
 
     [Fact]
@@ -82,10 +77,10 @@ public class GameTests
     {
         GameObject.Find("roach").tag = "Untagged";
         float before = TimeLeft;
-        HandIn("roach");
+        Player.HandIn("roach");
         Assert.NotNull(GameObject.Find("roach"));
         Assert.Equal(before - 26 * Engine.frameTime, TimeLeft, 0.01);
-        Assert.Null(Says("PoliceBox"));
+        Assert.Null(Player.Sees("PoliceBox"));
     }
 
     [Fact]
@@ -96,15 +91,15 @@ public class GameTests
         Engine.Run(1);
         Assert.Equal(49, TitleTests.Find<Slider>("Timer").value, 0.05);
         Engine.Run(19.5f);
-        Assert.StartsWith("You’ve got 30 seconds", Says("PoliceBox"));
+        Assert.StartsWith("You’ve got 30 seconds", Player.Sees("PoliceBox"));
         Engine.Run(8);
-        Assert.Null(Says("PoliceBox"));
+        Assert.Null(Player.Sees("PoliceBox"));
         Engine.Run(21);
-        Assert.Null(Says("PoliceBox"));
+        Assert.Null(Player.Sees("PoliceBox"));
         Assert.False(manager.Endscreen.activeSelf);
         Engine.Run(1);
         Assert.True(manager.Endscreen.activeSelf);
-        Assert.Equal("I'm literally going to arrest you", Says("PoliceBox"));
+        Assert.Equal("I'm literally going to arrest you", Player.Sees("PoliceBox"));
         Assert.Contains("Time is up", log.ToString());
     }
 
@@ -112,23 +107,23 @@ public class GameTests
     public void ThirdGoalObjectHandedInWins()
     {
         foreach (string item in new[] { "License", "Baggie", "registration" })
-            HandIn(item);
+            Player.HandIn(item);
         Engine.Step();
         Assert.False(manager.Winscreen.activeSelf);
-        HandIn("Insurance");
+        Player.HandIn("Insurance");
         Engine.Step();
         Assert.True(manager.Winscreen.activeSelf);
-        Assert.Equal("Final-fucking-ly", Says("PoliceBox"));
+        Assert.Equal("Final-fucking-ly", Player.Sees("PoliceBox"));
     }
 
     [Fact]
     public void DialogueBoxShowsTheLineAndHidesSevenSecondsLater()
     {
-        HandIn("License");
-        Assert.Equal("Hmmmmmm Looks legit", Says("PoliceBox"));
+        Player.HandIn("License");
+        Assert.Equal("Hmmmmmm Looks legit", Player.Sees("PoliceBox"));
         Engine.Run(6.5f);
-        Assert.NotNull(Says("PoliceBox"));
+        Assert.NotNull(Player.Sees("PoliceBox"));
         Engine.Run(0.6f);
-        Assert.Null(Says("PoliceBox"));
+        Assert.Null(Player.Sees("PoliceBox"));
     }
 }
